@@ -87,7 +87,7 @@ public class Scene6 : MonoBehaviour {
 
 	void stethoscope_calling(){
 		indicator.GetComponent<Animator> ().enabled = true;
-		// Indicator states go 1, 3, 5 across the steps. Re-enabling the animator is needed because
+		// Indicator states go 1, 3, 5, 7 across the steps. Re-enabling the animator is needed because
 		// other code may have switched it off.
 		indicator.GetComponent<Animator> ().SetInteger ("state", 3);
 		stetho.GetComponent<BoxCollider> ().enabled = true;
@@ -136,17 +136,21 @@ public class Scene6 : MonoBehaviour {
 		particle.GetComponent<ParticleSystem> ().Play ();
 		ice_pack.GetComponent<Animator> ().enabled = false;
 
-		// "injection_calling" is looked up by name on completion, and this class defines no method
-		// by that name.
+		// "injection_calling" is looked up by name on completion; it wakes the injection.
 		iTween.MoveTo (ice_pack, iTween.Hash ("position", new Vector3 (2.03f, -2.54f, 0), "delay", 0.5f, "time", 1f, "oncomplete", "injection_calling", "oncompletetarget", this.gameObject));
 
 
 
-		// The next button shows 2 s after the ice pack leaves, whether or not the completion
-		// callback does anything.
+		// The next button shows 2 s after the ice pack leaves.
 		yield return new WaitForSeconds (2f);
 		scene_comp_sound.GetComponent<AudioSource> ().Play ();
 		iTween.MoveTo (next_btn, iTween.Hash ("position", new Vector3 (380f, -88.7f, 0), "delay", 0.5f, "time", 1f, "islocal", true));
+	}
+
+	void injection_calling(){
+		indicator.GetComponent<Animator> ().enabled = true;
+		indicator.GetComponent<Animator> ().SetInteger ("state", 7);
+		injection.GetComponent<BoxCollider> ().enabled = true;
 	}
 
 	/// <summary>
