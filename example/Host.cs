@@ -51,6 +51,7 @@ public class Host
         var verb = words.Length > 0 ? words[0] : "";
         var target = words.Length > 1 ? Get(words[1]) : null;
         int hold = 10;
+        Settle();
         if (verb == "wait" && words.Length == 2 && Number(words[1], out var seconds))
             for (int i = 0; i < Math.Round(seconds * 60f); i++)
                 Engine.Step(null);
@@ -74,7 +75,7 @@ public class Host
         return float.TryParse(word, NumberStyles.Float, CultureInfo.InvariantCulture, out value);
     }
 
-    /// <summary>A scene loaded at the end of the last frame shows itself (its Start runs) before input.</summary>
+    /// <summary>A scene loaded at the end of the last frame shows itself (its Start runs) before the next line.</summary>
     void Settle()
     {
         if (Engine.loadedFrame == Engine.frame)
@@ -83,7 +84,6 @@ public class Host
 
     void Escape()
     {
-        Settle();
         Engine.keys.Add(KeyCode.Escape);
         Engine.Step(null);
         Engine.keys.Clear();
@@ -91,7 +91,6 @@ public class Host
 
     void Click(GameObject target)
     {
-        Settle();
         var button = target.GetComponent<Button>();
         if (button == null || !button.enabled || !target.activeInHierarchy)
             output.WriteLine(target.name + " does not respond");
@@ -102,7 +101,6 @@ public class Host
     /// <summary>Press on the object, move to the point over 30 frames, hold, release.</summary>
     void Drag(GameObject target, Vector3 to, int hold)
     {
-        Settle();
         var collider = target.GetComponent<BoxCollider>();
         if (collider == null || !collider.enabled || !target.activeInHierarchy)
         {

@@ -183,10 +183,10 @@ static class Scenes
         g.transform.position = new Vector3(x, y, 0f);
     }
 
-    /// <summary>A UI button waiting below the screen for the scene to slide it to (x, y).</summary>
+    /// <summary>A UI button waiting right of the screen for the scene to slide it to (x, y).</summary>
     static void OffScreen(string name, float x, float y)
     {
-        Make(name, null, typeof(Image), typeof(Button)).transform.localPosition = new Vector3(x, y - 800f, 0f);
+        Make(name, null, typeof(Image), typeof(Button)).transform.localPosition = new Vector3(x + 1000f, y, 0f);
     }
 
     /// <summary>The loading canvas, hidden: the `loading` script and its Image "bar".</summary>
