@@ -1,6 +1,8 @@
 using System.IO;
+using System.Linq;
 using UnityEngine;
 using UnityEngine.SceneManagement;
+using UnityEngine.UI;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -23,6 +25,13 @@ public abstract class Game
     }
 
     protected GameObject Get(string name) => host.Get(name);
+    protected Vector3 At(string name) => Get(name).transform.position;
+    protected Vector3 Local(string name) => Get(name).transform.localPosition;
+    protected string SpriteOf(string name) => Get(name).GetComponent<SpriteRenderer>().sprite?.name;
+    protected float Alpha(string name) => Get(name).GetComponent<SpriteRenderer>().color.a;
+    protected float Fill(string name) => Get(name).GetComponent<Image>().fillAmount;
+    protected bool Collider(string name) => Get(name).GetComponent<BoxCollider>().enabled;
+    protected int Count(string line) => output.ToString().Split('\n').Count(l => l.TrimEnd() == line);
 
     /// <summary>Loads the scene as the game's own code does; it is built at the end of the next frame.</summary>
     protected void Go(string scene)
