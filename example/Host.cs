@@ -47,11 +47,11 @@ public class Host
 
     public void Do(string line)
     {
+        Settle();
         var words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
         var verb = words.Length > 0 ? words[0] : "";
         var target = words.Length > 1 ? Get(words[1]) : null;
         int hold = 10;
-        Settle();
         if (verb == "wait" && words.Length == 2 && Number(words[1], out var seconds))
             for (int i = 0; i < Math.Round(seconds * 60f); i++)
                 Engine.Step(null);

@@ -116,8 +116,10 @@ namespace UnityEngine
             if (!methods.TryGetValue(key, out var m))
                 methods[key] = m = b.GetType().GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)
                     .FirstOrDefault(x => x.Name == name && x.GetParameters().Length <= 1);
-            if (m == null || b.destroyed)
-                return m != null;
+            if (m == null)
+                return false;
+            if (b.destroyed)
+                return true;
             object result;
             try
             {
