@@ -92,7 +92,7 @@ public class Host
     void Click(GameObject target)
     {
         var button = target.GetComponent<Button>();
-        if (button == null || !button.enabled || !target.activeInHierarchy)
+        if (button == null || !button.isActiveAndEnabled)
             output.WriteLine(target.name + " does not respond");
         else
             Engine.Step(() => button.onClick());
@@ -102,7 +102,7 @@ public class Host
     void Drag(GameObject target, Vector3 to, int hold)
     {
         var collider = target.GetComponent<BoxCollider>();
-        if (collider == null || !collider.enabled || !target.activeInHierarchy)
+        if (collider == null || !collider.isActiveAndEnabled)
         {
             output.WriteLine(target.name + " can't be picked up");
             return;

@@ -142,7 +142,7 @@ namespace UnityEngine
 
         static bool Live(MonoBehaviour b)
         {
-            return b.enabled && !b.destroyed && b.gameObject.activeInHierarchy;
+            return b.isActiveAndEnabled && !b.destroyed;
         }
 
         static bool Under(GameObject g, Func<GameObject, bool> test)
