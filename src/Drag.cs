@@ -133,4 +133,11 @@ public class Drag : MonoBehaviour
         // A drop outside every zone returns the tool to where it was picked up.
         gameObject.transform.position = GameManager.Instance.is_old_position;
     }
+
+    // A drop inside a zone destroys this component, so OnMouseUp does not run; the cursor hidden
+    // on pick-up is shown again here.
+    void OnDestroy()
+    {
+        Cursor.visible = true;
+    }
 }

@@ -155,4 +155,11 @@ public class Drag1 : MonoBehaviour
         // With the component destroyed on success, this runs only after an unsuccessful drop.
         gameObject.transform.position = GameManager.Instance.is_old_position;
     }
+
+    // A drop inside a zone destroys this component, so OnMouseUp does not run; the cursor hidden
+    // on pick-up is shown again here.
+    void OnDestroy()
+    {
+        Cursor.visible = true;
+    }
 }

@@ -85,4 +85,11 @@ public class Drag2 : MonoBehaviour
         if (ActionUpEvent != null) ActionUpEvent();
         gameObject.transform.position = GameManager.Instance.is_old_position;
     }
+
+    // A drop inside a zone destroys this component, so OnMouseUp does not run; the cursor hidden
+    // on pick-up is shown again here.
+    void OnDestroy()
+    {
+        Cursor.visible = true;
+    }
 }

@@ -12,6 +12,7 @@ public class CheckupTests : Game
         Assert.Equal("new_thermo", SpriteOf("thermometer"));
         Assert.Equal("new_mouth2", SpriteOf("mouth"));
         Assert.Equal(2, indicator.GetInteger("state"));
+        Assert.True(Cursor.visible);
         Play("wait 2.9");
         Assert.Equal("old_thermo", SpriteOf("thermometer"));
         Assert.Equal("old_mouth", SpriteOf("mouth"));

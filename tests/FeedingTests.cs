@@ -18,6 +18,7 @@ public class FeedingTests : Game
         Assert.Contains("tissue_paper can't be picked up", output.ToString());
         Assert.Equal(new Vector3(0.04f, -1.43f, 0f), At("feeder"));
         Assert.Equal("new_feeder", SpriteOf("feeder"));
+        Assert.True(Cursor.visible);
         Play("wait 2.5");
         Assert.False(Get("spot1").activeInHierarchy);
         Play("wait 1");

@@ -17,6 +17,7 @@ public class TailoringTests : Game
         Assert.Equal("lower_left_blue", SpriteOf("lower_left"));
 
         Play("drag sezer 4.5 -1.5", "wait 5");
+        Assert.True(Cursor.visible);
         Assert.Equal(0f, Fill("line"));
         Assert.Equal(4.53f, At("sezer").x);
         Assert.InRange(At("sezer").y, 1.8f, 2.0f);

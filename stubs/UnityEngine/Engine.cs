@@ -171,6 +171,8 @@ namespace UnityEngine
 
         static void Forget(Component c)
         {
+            if (c is MonoBehaviour b)
+                Send(b, "OnDestroy");
             c.destroyed = true;
             routines.RemoveAll(r => r.owner == c);
         }
