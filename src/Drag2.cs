@@ -45,9 +45,9 @@ public class Drag2 : MonoBehaviour
             if (gameObject.transform.position.x < 0.72f && gameObject.transform.position.x > -0.328f && gameObject.transform.position.y < -0.324f && gameObject.transform.position.y > -0.84f)
             {
                 GameObject.Find("spot1").GetComponent<SpriteRenderer>().color = new Vector4(1, 1, 1, GameObject.Find("spot1").GetComponent<SpriteRenderer>().color.a - 0.005f);
-                // Play is called on every in-zone frame while alpha is above 0.9, which is roughly
-                // the first 20 frames from full opacity ((1 - 0.9) / 0.005).
-                if (GameObject.Find("spot1").GetComponent<SpriteRenderer>().color.a > 0.9f)
+                // The scratch starts while alpha is above 0.9, roughly the first 20 in-zone frames
+                // from full opacity ((1 - 0.9) / 0.005), and is not restarted while it plays.
+                if (GameObject.Find("spot1").GetComponent<SpriteRenderer>().color.a > 0.9f && !GameObject.Find("Scratching").GetComponent<AudioSource>().isPlaying)
                     GameObject.Find("Scratching").GetComponent<AudioSource>().Play();
                 if (GameObject.Find("spot1").GetComponent<SpriteRenderer>().color.a < 0.1f)
                 {
