@@ -34,7 +34,6 @@ namespace UnityEngine
         public void SetInteger(string name, int value) => values[name] = value;
         public void SetBool(string name, bool value) => values[name] = value;
         public int GetInteger(string name) => values.TryGetValue(name, out var v) ? (int)v : 0;
-        public bool GetBool(string name) => values.TryGetValue(name, out var v) && (bool)v;
     }
 
     public class AudioSource : Behaviour

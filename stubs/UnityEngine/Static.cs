@@ -8,7 +8,6 @@ namespace UnityEngine
 
     public static class Time
     {
-        public static float deltaTime => 1f / 60f;
         public static float time => Engine.frame / 60f;
     }
 
