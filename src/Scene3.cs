@@ -339,12 +339,12 @@ public class Scene3 : MonoBehaviour
         selection_panel.SetActive(true);
         // The colour buttons are expected to start at scale zero and grow in. thread_over shrinks
         // them back.
-        iTween.ScaleTo(red_btn, iTween.Hash("scale", new Vector3(1f, 1f, 0f), "delay", 00.5f, "time", 1f, "easetype", "easeInOutBack"));
-        iTween.ScaleTo(green_btn, iTween.Hash("scale", new Vector3(1f, 1f, 0f), "delay", 00.5f, "time", 1f, "easetype", "easeInOutBack"));
-        iTween.ScaleTo(blue_btn, iTween.Hash("scale", new Vector3(1f, 1f, 0f), "delay", 00.5f, "time", 1f, "easetype", "easeInOutBack"));
-        iTween.ScaleTo(purple_btn, iTween.Hash("scale", new Vector3(1f, 1f, 0f), "delay", 00.5f, "time", 1f, "easetype", "easeInOutBack"));
-        iTween.ScaleTo(brown_btn, iTween.Hash("scale", new Vector3(1f, 1f, 0f), "delay", 00.5f, "time", 1f, "easetype", "easeInOutBack"));
-        iTween.ScaleTo(pink_btn, iTween.Hash("scale", new Vector3(1f, 1f, 0f), "delay", 00.5f, "time", 1f, "easetype", "easeInOutBack"));
+        iTween.ScaleTo(red_btn, iTween.Hash("scale", new Vector3(1f, 1f, 0f), "delay", 0.5f, "time", 1f, "easetype", "easeInOutBack"));
+        iTween.ScaleTo(green_btn, iTween.Hash("scale", new Vector3(1f, 1f, 0f), "delay", 0.5f, "time", 1f, "easetype", "easeInOutBack"));
+        iTween.ScaleTo(blue_btn, iTween.Hash("scale", new Vector3(1f, 1f, 0f), "delay", 0.5f, "time", 1f, "easetype", "easeInOutBack"));
+        iTween.ScaleTo(purple_btn, iTween.Hash("scale", new Vector3(1f, 1f, 0f), "delay", 0.5f, "time", 1f, "easetype", "easeInOutBack"));
+        iTween.ScaleTo(brown_btn, iTween.Hash("scale", new Vector3(1f, 1f, 0f), "delay", 0.5f, "time", 1f, "easetype", "easeInOutBack"));
+        iTween.ScaleTo(pink_btn, iTween.Hash("scale", new Vector3(1f, 1f, 0f), "delay", 0.5f, "time", 1f, "easetype", "easeInOutBack"));
 
 
     }
@@ -407,12 +407,12 @@ public class Scene3 : MonoBehaviour
     IEnumerator thread_over()
     {
         yield return new WaitForSeconds(2f);
-        iTween.ScaleTo(red_btn, iTween.Hash("scale", new Vector3(0f, 0f, 0f), "delay", 00.5f, "time", 1f, "easetype", "easeInOutBack"));
-        iTween.ScaleTo(green_btn, iTween.Hash("scale", new Vector3(0f, 0f, 0f), "delay", 00.5f, "time", 1f, "easetype", "easeInOutBack"));
-        iTween.ScaleTo(blue_btn, iTween.Hash("scale", new Vector3(0f, 0f, 0f), "delay", 00.5f, "time", 1f, "easetype", "easeInOutBack"));
-        iTween.ScaleTo(purple_btn, iTween.Hash("scale", new Vector3(0f, 0f, 0f), "delay", 00.5f, "time", 1f, "easetype", "easeInOutBack"));
-        iTween.ScaleTo(brown_btn, iTween.Hash("scale", new Vector3(0f, 0f, 0f), "delay", 00.5f, "time", 1f, "easetype", "easeInOutBack"));
-        iTween.ScaleTo(pink_btn, iTween.Hash("scale", new Vector3(0f, 0f, 0f), "delay", 00.5f, "time", 1f, "easetype", "easeInOutBack"));
+        iTween.ScaleTo(red_btn, iTween.Hash("scale", new Vector3(0f, 0f, 0f), "delay", 0.5f, "time", 1f, "easetype", "easeInOutBack"));
+        iTween.ScaleTo(green_btn, iTween.Hash("scale", new Vector3(0f, 0f, 0f), "delay", 0.5f, "time", 1f, "easetype", "easeInOutBack"));
+        iTween.ScaleTo(blue_btn, iTween.Hash("scale", new Vector3(0f, 0f, 0f), "delay", 0.5f, "time", 1f, "easetype", "easeInOutBack"));
+        iTween.ScaleTo(purple_btn, iTween.Hash("scale", new Vector3(0f, 0f, 0f), "delay", 0.5f, "time", 1f, "easetype", "easeInOutBack"));
+        iTween.ScaleTo(brown_btn, iTween.Hash("scale", new Vector3(0f, 0f, 0f), "delay", 0.5f, "time", 1f, "easetype", "easeInOutBack"));
+        iTween.ScaleTo(pink_btn, iTween.Hash("scale", new Vector3(0f, 0f, 0f), "delay", 0.5f, "time", 1f, "easetype", "easeInOutBack"));
         yield return new WaitForSeconds(2f);
         selection_panel.SetActive(false);
         yield return new WaitForSeconds(2f);
@@ -446,9 +446,9 @@ public class Scene3 : MonoBehaviour
         machine_sound.GetComponent<AudioSource>().Stop();
         threading_machine.GetComponent<Animator>().enabled = false;
         iTween.ScaleTo(threading_machine, iTween.Hash("scale", new Vector3(0.6f, 0.6f, 0f), "delay", 0.5f, "time", 1f));
-        iTween.MoveTo(threading_machine, iTween.Hash("position", new Vector3(-5.89f, -2.79f, 0f), "delay", 0.5f, "time", 1f, "easetype", "easeInOUtBack"));
+        iTween.MoveTo(threading_machine, iTween.Hash("position", new Vector3(-5.89f, -2.79f, 0f), "delay", 0.5f, "time", 1f, "easetype", "easeInOutBack"));
         yield return new WaitForSeconds(1.5f);
-        iTween.MoveTo(next_btn, iTween.Hash("position", new Vector3(335f, -243f, 0f), "delay", 0.5f, "time", 1f, "easetype", "easeInOUtBack", "islocal",true));
+        iTween.MoveTo(next_btn, iTween.Hash("position", new Vector3(335f, -243f, 0f), "delay", 0.5f, "time", 1f, "easetype", "easeInOutBack", "islocal",true));
 
     }
     public void ironing()
