@@ -26,7 +26,7 @@ public class Drag : MonoBehaviour
         if (ActionDownEvent != null) ActionDownEvent();
         // One shared slot in GameManager holds the return position, so only one drag at a time can
         // be undone correctly.
-        GameManager.Instance.is_old_position = gameObject.transform.position;
+        GameManager.Instance.old_position = gameObject.transform.position;
 
         // The Animator is switched off on pick-up and is not re-enabled anywhere in this class.
         gameObject.GetComponent<Animator>().enabled = false;
@@ -131,7 +131,7 @@ public class Drag : MonoBehaviour
         // Run action if do event.
         if (ActionUpEvent != null) ActionUpEvent();
         // A drop outside every zone returns the tool to where it was picked up.
-        gameObject.transform.position = GameManager.Instance.is_old_position;
+        gameObject.transform.position = GameManager.Instance.old_position;
     }
 
     // A drop inside a zone destroys this component, so OnMouseUp does not run; the cursor hidden

@@ -17,7 +17,7 @@ public class Drag1 : MonoBehaviour
 
         // Run action if do event.
         if (ActionDownEvent != null) ActionDownEvent();
-        GameManager.Instance.is_old_position = gameObject.transform.position;
+        GameManager.Instance.old_position = gameObject.transform.position;
 
         // Picking up the tissue stops its hint animation. Picking up any other tool moves the
         // shared "indicator" to x 10 and freezes it at state 2.
@@ -153,7 +153,7 @@ public class Drag1 : MonoBehaviour
         // Run action if do event.
         if (ActionUpEvent != null) ActionUpEvent();
         // With the component destroyed on success, this runs only after an unsuccessful drop.
-        gameObject.transform.position = GameManager.Instance.is_old_position;
+        gameObject.transform.position = GameManager.Instance.old_position;
     }
 
     // A drop inside a zone destroys this component, so OnMouseUp does not run; the cursor hidden

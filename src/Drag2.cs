@@ -17,7 +17,7 @@ public class Drag2 : MonoBehaviour
 
         // Run action if do event.
         if (ActionDownEvent != null) ActionDownEvent();
-        GameManager.Instance.is_old_position = gameObject.transform.position;
+        GameManager.Instance.old_position = gameObject.transform.position;
 
         // Each name check stops only the Animator of the matching object found by name.
         if (transform.name == "tissue_paper")
@@ -83,7 +83,7 @@ public class Drag2 : MonoBehaviour
 
         // Run action if do event.
         if (ActionUpEvent != null) ActionUpEvent();
-        gameObject.transform.position = GameManager.Instance.is_old_position;
+        gameObject.transform.position = GameManager.Instance.old_position;
     }
 
     // A drop inside a zone destroys this component, so OnMouseUp does not run; the cursor hidden

@@ -21,7 +21,7 @@ public class GameManager
 
     public int selection;
     public int fairy_count;
-    public Vector3 is_old_position;
+    public Vector3 old_position;
     public bool sezer_flag;
     public bool sezer_cutting_flag1;
     public bool sezer_cutting_flag2;
