@@ -118,7 +118,7 @@ public class Drag : MonoBehaviour
         {
             if (gameObject.transform.position.x < 3.46f && gameObject.transform.position.x > -1.44f && gameObject.transform.position.y < 2.29f && gameObject.transform.position.y > -2.57f)
             {
-                GameObject.Find("Canvas1").GetComponent<Scene3>().stichingdress();
+                GameObject.Find("Canvas1").GetComponent<Scene3>().stitching_dress();
                 Destroy(gameObject.GetComponent<Drag>());
             }
         }

@@ -79,7 +79,7 @@ public class Drag1 : MonoBehaviour
             if (gameObject.transform.position.x < 1.451f && gameObject.transform.position.x > -0.46f && gameObject.transform.position.y < -1.188f && gameObject.transform.position.y > -1.686f)
             {
                 gameObject.transform.localPosition = new Vector3(0.361f, -1.563f, 0);
-                GameObject.Find("Scene6").GetComponent<Scene6>().stethscope();
+                GameObject.Find("Scene6").GetComponent<Scene6>().stethoscope();
                 Destroy(gameObject.GetComponent<Drag1>());
             }
         }

@@ -129,7 +129,7 @@ public class Scene3 : MonoBehaviour
         {
             thread_doted_lines.GetComponent<Image>().fillAmount = thread_doted_lines.GetComponent<Image>().fillAmount + 0.0013f;
             // complete_lines is shared with the chalk stage. That stage fills it, and this one
-            // drains it while the thread line fills. stichingdress sets fillClockwise before this
+            // drains it while the thread line fills. stitching_dress sets fillClockwise before this
             // starts.
             complete_lines.GetComponent<Image>().fillAmount = complete_lines.GetComponent<Image>().fillAmount - 0.0013f;
             // Relies on the 0..1 clamp of fillAmount. At 0.0013 per frame, filling from 0 takes
@@ -420,7 +420,7 @@ public class Scene3 : MonoBehaviour
         threading_machine.GetComponent<BoxCollider>().enabled = true;
 
     }
-    public void stichingdress()
+    public void stitching_dress()
     {
         machine_sound.GetComponent<AudioSource>().Play();
         // Raises the machine's sorting order so it draws over the cloth while sewing.
@@ -431,13 +431,13 @@ public class Scene3 : MonoBehaviour
         // below, not in step with it.
         thread_flag = true;
         complete_lines.GetComponent<Image>().fillClockwise = true;
-        StartCoroutine("stiching_process");
+        StartCoroutine("stitching_process");
     }
     /// <summary>
     /// 6 s entry animation, then 8 s of stitching. After that the machine is shrunk back to its
     /// tray and the Next button slides in.
     /// </summary>
-    IEnumerator stiching_process()
+    IEnumerator stitching_process()
     {
         yield return new WaitForSeconds(6f);
         threading_machine.GetComponent<Animator>().SetBool("entry_point", false);

@@ -68,15 +68,15 @@ public class Scene6 : MonoBehaviour {
 		thermo.GetComponent<SpriteRenderer> ().sprite = new_thermo;
 		mouth.GetComponent<SpriteRenderer> ().sprite = new_mouth2;
 
-		// The 3 s delay keeps the thermometer in the mouth. change_thrermo restores the sprites at
+		// The 3 s delay keeps the thermometer in the mouth. change_thermo restores the sprites at
 		// 2.8 s, just before the move begins.
 		iTween.MoveTo (thermo, iTween.Hash ("position", new Vector3 (-3.44f, -2.59f, 0), "delay", 3f, "time", 1f, "oncomplete", "stethoscope_calling", "oncompletetarget", this.gameObject));
 		thermo_sound.GetComponent<AudioSource> ().Play ();
-		StartCoroutine ("change_thrermo");
+		StartCoroutine ("change_thermo");
 
 	}
 
-	IEnumerator change_thrermo(){
+	IEnumerator change_thermo(){
 		yield return new WaitForSeconds (2.8f);
 		thermo_sound.GetComponent<AudioSource> ().Stop ();
 		particle_sound.GetComponent<AudioSource> ().Play ();
@@ -95,7 +95,7 @@ public class Scene6 : MonoBehaviour {
 
 
 
-	public void stethscope(){
+	public void stethoscope(){
 		ecg_sound.GetComponent<AudioSource> ().Play ();
 		// The ECG sound plays through the 3 s delay plus the 1 s move, and stops in ice_calling.
 		iTween.MoveTo (stetho, iTween.Hash ("position", new Vector3 (-0.173f, -2.63f, 0), "delay", 3f, "time", 1f, "oncomplete", "ice_calling", "oncompletetarget", this.gameObject));
