@@ -5,8 +5,8 @@ using UnityEngine.UI;
 using UnityEngine.SceneManagement;
 
 /// <summary>
-/// Milk-pouring step: tapping the jug pours milk into the feeder, then the nipple is moved on and
-/// the next button slides in.
+/// Milk-pouring step: the jug dropped on the feeder pours milk into it, then the nipple is moved on
+/// and the next button slides in.
 /// </summary>
 public class Scene4 : MonoBehaviour {
 
@@ -31,7 +31,7 @@ public class Scene4 : MonoBehaviour {
 		Camera.main.aspect = 1.5f;
 		DorbeVan.ShowAddBanner (DorbeVan.TeldetixAdPostion.BOTTOM_CENTER);
 		yield return new WaitForSeconds (1f);
-		// The jug collider stays off for the first second, so a tap can't start pouring before the
+		// The jug collider stays off for the first second, so the jug can't be picked up before the
 		// scene has settled.
 		jug.GetComponent<BoxCollider> ().enabled = true;
 

@@ -135,8 +135,8 @@ public class Scene5 : MonoBehaviour {
 			crown_obj.GetComponent<SpriteRenderer> ().sprite = crown4;
 			break;
 		}
-		// This is true only if fairy_count was 4 before the assignment above, which never happens,
-		// so the celebration here does not play.
+		// fairy_count was just set to 1, so this check never holds and the celebration here does
+		// not play.
 		if (GameManager.Instance.fairy_count == 4) {
 			scene_completeion_sound.GetComponent<AudioSource> ().Play ();
 			particle.GetComponent<ParticleSystem> ().Play ();
